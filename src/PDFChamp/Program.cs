@@ -32,7 +32,11 @@ namespace PDFChamp
                 Console.Error.WriteLine("No page " + args[2]);
                 return 1;
             }
-            DPL.SaveToFile(args[1]);
+            if (DPL.SaveToFile(args[1]) == 0)
+            {
+                Console.Error.WriteLine("Cannot save " + args[1]);
+                return 1;
+            }
             return 0;
         }
     }

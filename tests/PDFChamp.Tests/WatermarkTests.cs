@@ -60,11 +60,12 @@ namespace PDFChamp.Tests
         }
 
         [Fact]
-        public void StartRefusesMissingArgumentsInputAndPage()
+        public void StartRefusesMissingArgumentsInputPageAndOutput()
         {
             Assert.Equal(1, Program.Main(new string[0]));
             Assert.Equal(1, Program.Main(new[] { "missing.pdf", "out.pdf" }));
             Assert.Equal(1, Program.Main(new[] { Input, "out.pdf", "9" }));
+            Assert.Equal(1, Program.Main(new[] { Input, "missing/out.pdf" }));
         }
     }
 }
