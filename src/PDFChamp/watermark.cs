@@ -22,7 +22,7 @@ namespace PDFChamp
         }
 
         string logoFile = Program.SpecialFolder + "\\logo_temp_5.png";
-        Image wm = Resources.dorlebex;
+        Image wm = Resources.watermark_logo;
         wm.Save(logoFile);
 
         int totalPages = Program.DPL.PageCount();

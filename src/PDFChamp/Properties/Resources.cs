@@ -4,7 +4,7 @@ namespace PDFChamp.Properties
 {
     class Resources
     {
-        public static Bitmap dorlebex => new Bitmap(typeof(Resources), "dorlebex.png");
+        public static Bitmap watermark_logo => new Bitmap(typeof(Resources), "watermark_logo.png");
         public static Bitmap PDF_CHAMP => new Bitmap(typeof(Resources), "PDF_CHAMP.png");
     }
 }
