@@ -51,19 +51,13 @@ namespace PDFChamp
             int fontRetVal = Program.DPL.SetTextSize(textSize);
             fontRetVal = Program.DPL.SetTextColor(1, 0, 0);
 
-            int newAlign = 1;
-
-            int rotation = 0;
-            rotation = textSize / 12;
-            rotation *= 20;
             Program.DPL.SetTextAlign(2);
             retVal = Program.DPL.SetTransparency(10);
 
             fontRetVal = Program.DPL.DrawText(580, 720, "To Avoid this watermark, just purchase the full version");
             fontRetVal = Program.DPL.DrawText(580, 40, "To Avoid this watermark, just purchase the full version");
 
-            newAlign = 2;
-            Program.DPL.SetTextAlign(newAlign);
+            Program.DPL.SetTextAlign(2);
 
         }
     }
@@ -97,19 +91,13 @@ namespace PDFChamp
               int fontRetVal = Program.DPL.SetTextSize(textSize);
               fontRetVal = Program.DPL.SetTextColor(1, 0, 0);
 
-              int newAlign = 1;
-
-              int rotation = 0;
-              rotation = textSize / 12;
-              rotation *= 20;
               Program.DPL.SetTextAlign(2);
               retVal = Program.DPL.SetTransparency(10);
 
               fontRetVal = Program.DPL.DrawText(580, 750, "To Avoid this watermark, just purchase the full version");
               fontRetVal = Program.DPL.DrawText(580, 40, "To Avoid this watermark, just purchase the full version");
 
-              newAlign = 2;
-              Program.DPL.SetTextAlign(newAlign);
+              Program.DPL.SetTextAlign(2);
 
         }
   }
